@@ -19,6 +19,7 @@ public class CachingLoadExample : MonoBehaviour {
 	private string NamePrefaba;
 
 	void Start () {
+		StartCoroutine (UcitajXML ());
 	}
 
 	IEnumerator DownloadAndCache (string URL, string Ime) {
