@@ -38,6 +38,7 @@ public class CachingLoadExample : MonoBehaviour {
 				Debug.Log ("Download zavrsen");
 				AssetUcitan = true;}
             
+			AssetSeUcitava=false;
 			// Check if there was an error
 			if (download.error != null)
 			{
@@ -81,6 +82,7 @@ public class CachingLoadExample : MonoBehaviour {
 				if (i==0){StartCoroutine(DownloadAndCache (BundleURL1, AssetName));}
 				else if (i==1){StartCoroutine(DownloadAndCache (BundleURL2, AssetName));}
 				else if (i==2){StartCoroutine(DownloadAndCache (BundleURL3, AssetName));} 
+				else{AssetSeUcitava=false;}
 				while (AssetSeUcitava){yield return null;}
 			}
 			
@@ -90,6 +92,7 @@ public class CachingLoadExample : MonoBehaviour {
 		{
             Debug.Log("ERROR: " + www.error); //Debug
         }
+		www.Dispose();
 	
 	}
 }

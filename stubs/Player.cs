@@ -1,4 +1,4 @@
-// Example that plays the Unity player: creates the script, starts it and runs 100 frames.
+// Stand-in for the Unity player: starts the script and runs 100 frames.
 using System.Reflection;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only the members that src/CachingLoadExample.cs uses.
+// Stand-in for the Unity engine: only the members the script uses.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ namespace UnityEngine {
 				routines.Add (routine);
 		}
 
-		// One frame: each kept routine moves on by one step
+		// One frame: a step of each routine
 		public static void Update () {
 			foreach (IEnumerator routine in routines.ToArray ())
 				if (!step (routine))

@@ -1,5 +1,5 @@
-# Stand-in for the content host www.content-host.example: serves the files of stubs/ on 127.0.0.1:8931,
-# reached through http_proxy=http://127.0.0.1:8931, so a request's path may come as a full address.
+# Stand-in for the content host www.content-host.example: serves stubs/ on 127.0.0.1:8931, reached
+# through http_proxy, so a request's path may come as a full address.
 import http.server, os, urllib.parse
 
 class Handler(http.server.SimpleHTTPRequestHandler):

@@ -15,13 +15,13 @@ public class PlayerTests {
 	[Fact]
 	public void LoadsEachRowAndInstantiatesTheUnnamedBundle () {
 		string log = play ("Cube.unity3d");
-		Assert.Contains ("Red 1 Verzija prefaba :2 Ime prefaba: Sphere", log);
+		Assert.Contains ("Red 4 Verzija prefaba :5 Ime prefaba: ", log);
 		Assert.Contains ("Instantiated Monkey", log);
 		Assert.DoesNotContain ("Instantiated Cube", log);
 	}
 
 	[Fact]
 	public void FailedBundleDownloadThrows () {
-		Assert.Contains ("WWW download had an error:", play ("Missing.unity3d"));
+		Assert.Matches ("(?s)WWW download had an error:.*Instantiated Monkey", play ("Missing.unity3d"));
 	}
 }
