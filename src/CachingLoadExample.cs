@@ -67,7 +67,7 @@ public class CachingLoadExample : MonoBehaviour {
             Debug.Log("Loaded following XML string" + www.data); //Debug
 			aset=www.data;
 			
-			XElement xmlNov = XElement.Parse(aset.ToString());      
+			XElement xmlNov = XElement.Parse(aset);      
             var xmls = xmlNov.Elements(); 
 			int Total;
 			Total=xmls.Count();
